@@ -54,6 +54,7 @@ public class UpgradeManager : MonoBehaviour
     private void Awake()
     {
         instance = this;
+        CreateForceList();
     }
     private void Start()
     {
