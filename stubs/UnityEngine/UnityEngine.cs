@@ -31,19 +31,17 @@ namespace UnityEngine
     {
         static Dictionary<string, string> values;
 
-        static string Get(string key)
-        {
-            values ??= File.Exists("PlayerPrefs.txt")
-                ? File.ReadAllLines("PlayerPrefs.txt").Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => pair[1])
-                : new Dictionary<string, string>();
-            return values.GetValueOrDefault(key, "0");
-        }
+        // Read from the file on first use.
+        static Dictionary<string, string> Values => values ??= File.Exists("PlayerPrefs.txt")
+            ? File.ReadAllLines("PlayerPrefs.txt").Select(line => line.Split('=')).ToDictionary(pair => pair[0], pair => pair[1])
+            : new Dictionary<string, string>();
+
+        static string Get(string key) => Values.GetValueOrDefault(key, "0");
 
         static void Set(string key, string value)
         {
-            Get(key);
-            values[key] = value;
-            File.WriteAllLines("PlayerPrefs.txt", values.Select(pair => pair.Key + "=" + pair.Value));
+            Values[key] = value;
+            File.WriteAllLines("PlayerPrefs.txt", Values.Select(pair => pair.Key + "=" + pair.Value));
         }
 
         public static int GetInt(string key) => int.Parse(Get(key));
