@@ -125,8 +125,8 @@ public class UpgradeManager : MonoBehaviour
             // Worked example: i = 1 gives a price of 18 and a force of 1.2; i = 49 gives 306 and
             // 34.8, for 49 tiers.
             int cash = cashValue + (i * 6);
-            float frc2 = frcValue + (i*0.7f);
-            UpgradeItem item = new UpgradeItem(cash, frc2);
+            float frc = frcValue + (i*0.7f);
+            UpgradeItem item = new UpgradeItem(cash, frc);
             forceUpgrades.Add(item);
         }
     }
