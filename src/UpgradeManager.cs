@@ -126,8 +126,7 @@ public class UpgradeManager : MonoBehaviour
             // 34.8, for 49 tiers.
             int cash = cashValue + (i * 6);
             float frc = frcValue + (i*0.7f);
-            UpgradeItem item = new UpgradeItem(cash, frc);
-            forceUpgrades.Add(item);
+            forceUpgrades.Add(new UpgradeItem(cash, frc));
         }
     }
 }
