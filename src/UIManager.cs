@@ -16,7 +16,7 @@ public class UIManager : MonoBehaviour
     {
         // Handlers are subscribed here and never removed, so the static events keep referencing
         // this instance after it is destroyed.
-        ArrowManager.SessionFinishEvent += OnSessionfinish;
+        ArrowManager.SessionFinishEvent += OnSessionFinish;
         ArrowManager.MoveDistanceChangedEvent += OnDistanceChanged;
         Controller.ArrowFiredEvent += OnArrowFired;
     }
@@ -30,7 +30,7 @@ public class UIManager : MonoBehaviour
         distanceText.text = currentDistance.ToString();
     }
 
-    void OnSessionfinish(int score)
+    void OnSessionFinish(int score)
     {
         // Held until restart, which banks it; a second finish before restart overwrites the
         // unbanked amount.
